@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics; 
 using System.Collections; 
 using System.Collections.Generic; 
-using Telronix;
  
 public partial class Main : MonoBehaviour {	 
 	/// <summary>

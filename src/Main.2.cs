@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 
 public partial class Main : MonoBehaviour {
 	
-	public int 		lightRedsCreated;
-	
 	//------------------------------------------------
 	// method that can be called from anywhere in class to create a new game object
 	private SpriteObject CreateBox(string objectName, GameObject objectPrefab, typeOfBox boxType, int sx, int sy, SpriteObject.Directions sDirection, int iAngle, bool bHidingGem) {

@@ -5,8 +5,6 @@ using UnityEngine;
 
 public partial class Main : MonoBehaviour {
 	
-	public int level;
-	public int gameScale;
 	
 	// ----
 	

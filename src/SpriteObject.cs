@@ -267,6 +267,11 @@ public class SpriteObject
 		RemoveColor(fc, 0);
 	}
 	
+	public void RemoveAlpha(float fc)
+	{
+		RemoveAlpha(fc, false);
+	}
+	
 	/// <summary>
 	/// With bSave the faded colour becomes the new original, so later RemoveColor and ResetColor
 	/// start from it.

@@ -145,10 +145,16 @@ public class GameScene
 	public Transform Find(string name)
 	{
 		foreach (UIButton b in Main.uiButtons)
-			if (b.sName == name && b.soNormal != null && !b.soNormal.sprMain.hidden) return b.soNormal.trnMain;
+			if (b.sName == name && Shown(b)) return b.soNormal.trnMain;
 		foreach (SpriteObject so in Main.gameBoxes)
 			if (so.sName == name && so.trnMain != null) return so.trnMain;
 		return null;
+	}
+
+	/// <summary>A hovered button shows its selected sprite instead of its normal one.</summary>
+	static bool Shown(UIButton b)
+	{
+		return b.soNormal != null && (!b.soNormal.sprMain.hidden || b.HasSelected && !b.soSelected.sprMain.hidden);
 	}
 
 	/// <summary>Places a piece, standing in for gravity and collisions.</summary>
@@ -230,7 +236,7 @@ public class GameScene
 		List<string> items = new List<string>();
 		if (Main.uiButtons != null)
 			foreach (UIButton b in Main.uiButtons)
-				if (b.soNormal != null && !b.soNormal.sprMain.hidden)
+				if (Shown(b))
 					items.Add(b.sName + (b.clickState == ClickState.disabled ? " (locked)" : string.Empty));
 		sb.AppendLine("buttons: " + string.Join(", ", items));
 		items.Clear();

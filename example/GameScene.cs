@@ -229,10 +229,11 @@ public class GameScene
 	public string Report()
 	{
 		StringBuilder sb = new StringBuilder();
-		sb.AppendLine(string.Format("level {0}  screen {1}  window {2}x{3}{4}  time {5:F1}s{6}", Main.level, Main.mouseState,
-			Screen.width, Screen.height, Screen.fullScreen ? " fullscreen" : string.Empty, Time.time, Time.timeScale == 0 ? " (paused)" : string.Empty));
+		Vector3 eye = Camera.main.transform.position;
+		sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "level {0}  screen {1}  window {2}x{3}{4}  camera ({5:F0},{6:F0})  time {7:F1}s{8}", Main.level, Main.mouseState,
+			Screen.width, Screen.height, Screen.fullScreen ? " fullscreen" : string.Empty, eye.x, eye.y, Time.time, Time.timeScale == 0 ? " (paused)" : string.Empty));
 		AudioSource music = Main.bgAudioSource;
-		sb.AppendLine("music: " + (music.isPlaying && !music.mute ? music.clip.name + " playing" : "none"));
+		sb.AppendLine("music: " + (music.isPlaying && !music.mute ? string.Format(CultureInfo.InvariantCulture, "{0} playing at {1:F1}s", music.clip.name, music.time) : "none"));
 		List<string> items = new List<string>();
 		if (Main.uiButtons != null)
 			foreach (UIButton b in Main.uiButtons)

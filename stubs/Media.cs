@@ -121,7 +121,7 @@ namespace UnityEngine
 	public class AudioClip : Object { }
 
 	/// <summary>Plays nothing; keeps the clip, the state and the position, which runs while
-	/// playing.</summary>
+	/// playing, except while the application is paused.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
@@ -130,11 +130,17 @@ namespace UnityEngine
 		public float time;
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = clip != null; }
+		/// <summary>Starts the clip over while it plays; resumes it after Pause.</summary>
+		public void Play()
+		{
+			if (isPlaying) time = 0;
+			isPlaying = clip != null;
+		}
+
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; time = 0; }
 		public void PlayOneShot(AudioClip clip) { }
 
-		internal void Step(float dt) { if (isPlaying) time += dt; }
+		internal void Step(float dt) { if (isPlaying && !Engine.ApplicationPaused) time += dt; }
 	}
 }

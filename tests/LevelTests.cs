@@ -57,6 +57,7 @@ public class LevelTests
 		Assert.Equal(1, PlayerPrefs.GetInt("MT936156416"));
 		Assert.True(Play.Logged("Crystal PostLeaderboardResult 1062406253 " + score));
 		Assert.True(Play.Logged("Crystal PostAchievement 936156416 True Speed King"));
+		Assert.True(Play.Drawn("Achievement Unlocked:"));
 		Assert.NotNull(scene.Find("levelselect"));
 		Assert.NotNull(scene.Find("tryagainafterwinning"));
 	}

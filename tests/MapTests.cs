@@ -6,7 +6,8 @@ public class MapTests
 	static GameScene World1()
 	{
 		GameScene scene = Play.ToTitle(Play.Pref("GamePlayed", 1), Play.Pref("Highest Level", 25), Play.Pref("-10introPlayed", 1),
-			Play.Pref("-20introPlayed", 1), Play.Pref("levelScore2", 9000), Play.Pref("levelPar2", 5));
+			Play.Pref("-20introPlayed", 1), Play.Pref("levelScore2", 9000), Play.Pref("levelPar2", 5),
+			Play.Pref("levelParMet2", 1), Play.Pref("levelGemsMet2", 1));
 		scene.Tap("newgame", 0.1f);
 		scene.Gui("Continue Previous Game", 1);
 		scene.Wait(3);
@@ -21,6 +22,10 @@ public class MapTests
 		GameScene scene = World1();
 		Transform two = scene.Find("2");
 		Vector3 home = two.position;
+		UIButton button = (UIButton)scene.Main.uiButtons[1];
+		Assert.Equal(0.9372549f, button.soNormal.sprMain.color.g);
+		Assert.Equal(1f, ((UIButton)scene.Main.uiButtons[2]).soNormal.sprMain.color.g);
+		scene.Piece(p => p.sName.StartsWith("gemIndicator for level 2"));
 		int numbers = scene.Main.uiNumbers.Count;
 		scene.Tap("2", 0.1f);
 		Assert.True(scene.Main.isHighScoreUp);

@@ -51,7 +51,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightType { Spot, Directional, Point }
+	public enum LightType { Point }
 
 	public class Light : Behaviour
 	{

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxEditor }
+	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxEditor }
 
 	/// <summary>The editor's Play mode on Linux.</summary>
 	public static class Application
@@ -50,9 +50,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, H, Tab, LeftApple }
+	public enum KeyCode { H, Tab, LeftApple }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{

@@ -43,7 +43,7 @@ public class LinkedSpriteManager : MonoBehaviour
 	const float AtlasSize = 1024;
 
 	public Material material;
-	public readonly List<Sprite> sprites = new List<Sprite>();
+	readonly List<Sprite> sprites = new List<Sprite>();
 
 	public Sprite AddSprite(GameObject client, float width, float height, int leftPixelX, int bottomPixelY, int pixelWidth, int pixelHeight, bool billboarded)
 	{

@@ -105,11 +105,12 @@ public class GameLevel
 	
 	/// <summary>
 	/// Time runs again first: the pause menu stops it, and the next screen is started on scaled
-	/// time.
+	/// time. The win screen's confetti stops with the screen.
 	/// </summary>
 	void LoadScreen( int whichscreen )
 	{
 		Time.timeScale = 1;
+		main.bConfetti = false;
 		main.cameraFade.FadeOut( 1.00f );
 		main.LoadLevelSelect( whichscreen );
 	}

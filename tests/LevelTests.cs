@@ -58,8 +58,11 @@ public class LevelTests
 		Assert.True(Play.Logged("Crystal PostLeaderboardResult 1062406253 " + score));
 		Assert.True(Play.Logged("Crystal PostAchievement 936156416 True Speed King"));
 		Assert.True(Play.Drawn("Achievement Unlocked:"));
-		Assert.NotNull(scene.Find("levelselect"));
 		Assert.NotNull(scene.Find("tryagainafterwinning"));
+		Assert.Contains(main.gameBoxes.ToArray(), p => ((SpriteObject)p).boxType == Main.typeOfBox.eConfetti1);
+		scene.Tap("levelselect", 3);
+		Assert.Equal(-1, main.level);
+		Assert.DoesNotContain(main.gameBoxes.ToArray(), p => ((SpriteObject)p).boxType == Main.typeOfBox.eConfetti1);
 	}
 
 	[Fact]

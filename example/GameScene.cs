@@ -243,7 +243,7 @@ public class GameScene
 		items.Clear();
 		if (Main.gameBoxes != null)
 			foreach (SpriteObject so in Main.gameBoxes)
-				if (so.trnMain != null && (so.bBox || so.bBall || so.bRed || so.bGreen || so.bGem || so.boxType != Main.typeOfBox.eNone))
+				if (so.trnMain != null && so.boxType != Main.typeOfBox.eNone)
 					items.Add(string.Format(CultureInfo.InvariantCulture, "{0} ({1:F0},{2:F0})", so.sName, so.trnMain.position.x, so.trnMain.position.y));
 		sb.AppendLine("pieces: " + string.Join("; ", items));
 		if (Main.level >= 1) sb.AppendLine(string.Format("moves {0}  par {1}  reds left {2}  greens {3}/{4}  gems {5}/{6}", Main.moves, Main.par, Main.redsLeft, Main.greensLeft, Main.greensCreated, Main.gemsFound, Main.gemsCreated));

@@ -103,8 +103,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
 		/// <summary>Finds the class by name in any loaded assembly, as AddComponent("Block") does.</summary>
 		public Component AddComponent(string className) { return AddComponent(Engine.FindType(className)); }
 		public Component AddComponent(Type type) { return Add((Component)Activator.CreateInstance(type)); }

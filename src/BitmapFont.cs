@@ -45,6 +45,8 @@ public class BitmapFont
 	private SpriteObject so;
 	
 	public float spacingWidth;
+	private float baseSpacingWidth;
+	private int displayID;
 	
 	public void Init(Main csMain) 
 	{
@@ -64,10 +66,10 @@ public class BitmapFont
 		
 	    i = 0;
 		w = screenX;
-		// Right justify pads each missing digit by a fixed 12 units: 2 of 4 digits shifts the
-		// start by 24.
+		// Right justify pads each missing digit by the digit spacing, so the last digit keeps its
+		// place.
 		if(textJustify == TextJustify.right)
-			w += ((numDigits - sNum.Length) * 12);
+			w += ((numDigits - sNum.Length) * spacingWidth);
 		di = 0;
 		while(di < sNum.Length) {
 			 c = sNum[di];
@@ -144,8 +146,9 @@ public class BitmapFont
 				si++;
 			}
 		}
-		// Spacing follows horizontal scale so scaled digits do not overlap or drift apart.
-		spacingWidth *= fx;
+		// Spacing follows horizontal scale so scaled digits do not overlap or drift apart; like the
+		// scale it is set, not multiplied.
+		spacingWidth = baseSpacingWidth * fx;
 	}
 	public void Show()
 	{
@@ -186,6 +189,7 @@ public class BitmapFont
 		}
 		// Digit spacing starts at the first sprite's width and later changes only through ScaleXY.
 		spacingWidth = soNums[0].sprMain.width;
+		baseSpacingWidth = spacingWidth;
 	}
 	public void Destroy()
 	{
@@ -238,9 +242,10 @@ public class BitmapFont
 	
 	public void DisplayString(string str, int screenX, int screenY, Color clr) {
 		// Old letters are destroyed before the coroutine starts, so calling again replaces the
-		// text; a still running coroutine also keeps adding to the same list.
+		// text; a still running coroutine stops at its next letter.
 		ClearLetters();
 		rendering = true;
+		displayID++;
 		main.StartCoroutine(DisplayStringCR( str, screenX, screenY, clr));
 	}
 	
@@ -274,14 +279,12 @@ public class BitmapFont
 					  j++;
 				  }
 				  //if next char is off limits, drop this character and return
-				  if(boundWidth > 0 && sxTemp-screenX > boundWidth) 
+				  // The overflowing word starts the next line; a word that already starts its line
+				  // stays on it, even wider than the bound.
+				  if(boundWidth > 0 && sxTemp-screenX > boundWidth && sLine.Length >= 2 && sLine[sLine.Length-2] == ' ') 
 				  {
-					  // The overflowing character is not consumed, so the next call starts from
-					  // it.
-					  if(sLine.Length >= 2) {
-					      sLine = sLine.Remove(sLine.Length-2);//remove two characters, to account for automatic increment, 
-						  sx2 -= charSpace*2;
-					  }
+				      sLine = sLine.Remove(sLine.Length-2);//remove two characters, to account for automatic increment, 
+					  sx2 -= charSpace*2;
 					  return false;
 				  }
 				  i++;
@@ -323,7 +326,7 @@ public class BitmapFont
 	}
 	 //screenX,screenY correspond to the bottom left corner of the character
 	private IEnumerator DisplayStringCR(string str, int screenX, int screenY, Color clr) {
-		
+		int id = displayID;
 		this.screenX = screenX; this.screenY = screenY;
 		sx = screenX; sy = screenY;
 		j=0; sxTemp=0;
@@ -381,6 +384,8 @@ public class BitmapFont
 				// everything in one frame.
 				if(typeSpeed >= 0)
 					yield return new WaitForSeconds(typeSpeed);
+				// A newer DisplayString took over the shared state.
+				if(id != displayID) yield break;
 
 			}
 			sx = screenX;

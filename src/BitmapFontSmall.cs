@@ -37,6 +37,7 @@ public class BitmapFontSmall
 	private int j,y,lines;
 	private int screenX;
 	private int screenY;
+	private int displayID;
 	
 	private SpriteObject so;
 	
@@ -202,9 +203,10 @@ public class BitmapFontSmall
 	}
 	
 	public void DisplayString(string str, int screenX, int screenY, Color clr) {
-		// Replaces the previous text; a still running coroutine keeps writing into the same list.
+		// Replaces the previous text; a still running coroutine stops at its next letter.
 		ClearLetters();
 		rendering = true;
+		displayID++;
 		main.StartCoroutine(DisplayStringCR( str, screenX, screenY, clr));
 	}
 	
@@ -237,13 +239,12 @@ public class BitmapFontSmall
 					  j++;
 				  }
 				  //if next char is off limits, drop this character and return
-				  if(boundWidth > 0 && sxTemp-screenX > boundWidth) 
+				  // The overflowing word starts the next line; a word that already starts its line
+				  // stays on it, even wider than the bound.
+				  if(boundWidth > 0 && sxTemp-screenX > boundWidth && sLine.Length >= 2 && sLine[sLine.Length-2] == ' ') 
 				  {
-					  // The overflowing character stays unread for the next line.
-					  if(sLine.Length >= 2) {
-					      sLine = sLine.Remove(sLine.Length-2);//remove two characters, to account for automatic increment, 
-						  sx2 -= charSpace*2;
-					  }
+				      sLine = sLine.Remove(sLine.Length-2);//remove two characters, to account for automatic increment, 
+					  sx2 -= charSpace*2;
 					  return false;
 				  }
 				  i++;
@@ -272,7 +273,7 @@ public class BitmapFontSmall
 	}
 	 //screenX,screenY correspond to the bottom left corner of the character
 	private IEnumerator DisplayStringCR(string str, int screenX, int screenY, Color clr) {
-		
+		int id = displayID;
 		this.screenX = screenX; this.screenY = screenY;
 		sx = screenX; sy = screenY;
 		j=0; sxTemp=0;
@@ -327,6 +328,8 @@ public class BitmapFontSmall
 				// Negative typeSpeed draws all letters without waiting.
 				if(typeSpeed >= 0)
 					yield return new WaitForSeconds(typeSpeed);
+				// A newer DisplayString took over the shared state.
+				if(id != displayID) yield break;
 
 			}
 			sx = screenX;

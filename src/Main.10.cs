@@ -369,7 +369,7 @@ public partial class Main : MonoBehaviour {
         if(soFling.trnMain.transform.position.x <= 240) {
             soFling.trnMain.rigidbody.AddForce(-40000*gameScale, 30000*gameScale, 0);            
         }
-        if(soFling.trnMain.transform.position.x >= 240) {
+        if(soFling.trnMain.transform.position.x > 240) {
             soFling.trnMain.rigidbody.AddForce(40000*gameScale, 30000*gameScale, 0);            
         }
         cfi = 0;
@@ -439,6 +439,7 @@ public partial class Main : MonoBehaviour {
                 // Its position follows the original each step in case it moves.
                 cwWiggle.trnMain.Rotate(0, 0, 5);
             }
+            else { bWiggling = false; yield break; }
             yield return new WaitForSeconds(0.05f);
             if(soFling != null && soFling.trnMain != null) { cwWiggle.trnMain.position = soFling.trnMain.position; cwWiggle.trnMain.Rotate(0, 0, -10); }
             yield return new WaitForSeconds(0.05f);

@@ -59,7 +59,7 @@ public partial class Main : MonoBehaviour
 				
 			}
 
-			if (isMultiScreenHoriz)
+			if (isMultiScreenHoriz && gbSprite.trnMain != null)
 			{
 				if (gbSprite.boxType == typeOfBox.eMetalPlatform || gbSprite.boxType == typeOfBox.eMetalPlatformB || 
 				    gbSprite.boxType == typeOfBox.eWoodPlatform || gbSprite.boxType == typeOfBox.eWoodPlatformB || 
@@ -101,7 +101,7 @@ public partial class Main : MonoBehaviour
 				
 			}
 
-			if (isMultiScreenVert)
+			if (isMultiScreenVert && gbSprite.trnMain != null)
 			{
 				if (gbSprite.boxType == typeOfBox.eMetalPlatform || gbSprite.boxType == typeOfBox.eMetalPlatformB || 
 				    gbSprite.boxType == typeOfBox.eWoodPlatform || gbSprite.boxType == typeOfBox.eWoodPlatformB || 
@@ -153,7 +153,7 @@ public partial class Main : MonoBehaviour
 			
 			// With a moving platform in the level, boxesMoving stays false from here, so the win
 			// clock never waits for settling.
-			if (containsMovingPlat == false)
+			if (containsMovingPlat == false && gbSprite.trnMain != null)
 			{
 				// Any speed of 15 or more on either axis counts as still moving. CheckEndLevel and
 				// StartClock read this flag to delay a win.

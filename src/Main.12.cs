@@ -32,8 +32,8 @@ public partial class Main : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The camera transform is the only entry kept. Removing an entry while the index still
-	/// advances skips the entry that shifts into its slot.
+	/// The camera transform is the only entry kept. After a removal the index stays, so the
+	/// entry that shifts into the slot is checked too.
 	/// </summary>
 	void ClearALMovesWithCamera(){
 		calmwci = 0;
@@ -41,6 +41,7 @@ public partial class Main : MonoBehaviour {
 			calmwcTransform = (Transform) alMovesWithCamera[calmwci];
 			if(calmwcTransform.name != "Main Camera"){
 				alMovesWithCamera.Remove(calmwcTransform);
+				calmwci--;
 			}
 		calmwci++;
 		}

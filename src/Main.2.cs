@@ -443,6 +443,7 @@ public partial class Main : MonoBehaviour {
 
             byte[] imageBytes = new byte[file.Length];
             file.Read(imageBytes, 0, (int)file.Length);
+            reader.Close();
 
             if (file != null)
             {

@@ -38,7 +38,7 @@ public partial class Main : MonoBehaviour
 					uiBarTextSO.CreateSprite("uibar", emptyObjectPrefab, 130, 10, 894, 87, (int)Camera.main.transform.position.x, (int)Camera.main.transform.position.y + 155, 2, SpriteObject.Directions.None);
 				}
 				
-				so.bDestructable = false;
+				uiBarTextSO.bDestructable = false;
 				gameBoxes.Add(uiBarTextSO);
 			}
 			
@@ -76,7 +76,7 @@ public partial class Main : MonoBehaviour
 					uiBarTextSO.CreateSprite("uitext", emptyObjectPrefab, 240, 16, 776, 750, (int)Camera.main.transform.position.x, (int)Camera.main.transform.position.y + 311, 2, SpriteObject.Directions.None);
 				}
 				
-				so.bDestructable = false;
+				uiBarTextSO.bDestructable = false;
 				gameBoxes.Add(uiBarTextSO);
 			}
 			
@@ -112,7 +112,7 @@ public partial class Main : MonoBehaviour
 					uiBarTextSO.CreateSprite("uitext", emptyObjectPrefab, 240, 16, 776, 750, (int)Camera.main.transform.position.x, (int)Camera.main.transform.position.y + 311, 2, SpriteObject.Directions.None);
 				}
 				
-				so.bDestructable = false;
+				uiBarTextSO.bDestructable = false;
 				gameBoxes.Add(uiBarTextSO);
 			}
 			

@@ -89,11 +89,11 @@ public class SpriteObject
 	public void CreateMultiResSprite(string strName, GameObject iPrefab, int iScreenWidth, int iScreenHeight, int iTexX, int iTexY, int iScreenX, int iScreenY, int iZOrder, Directions iDirection)
 	{
 		if(main.isIphone)
-			CreateSprite(strName, iPrefab, iScreenWidth, iScreenHeight, iTexX, iTexY, iScreenX, iScreenY, iZOrder, iScreenWidth, iScreenHeight, Directions.None, boxAngle);
+			CreateSprite(strName, iPrefab, iScreenWidth, iScreenHeight, iTexX, iTexY, iScreenX, iScreenY, iZOrder, iScreenWidth, iScreenHeight, iDirection, boxAngle);
 		else if(main.isIphone4)
-			CreateSprite(strName, iPrefab, iScreenWidth*2, iScreenHeight*2, iTexX*2, iTexY*2, iScreenX*2, iScreenY*2, iZOrder, iScreenWidth*2, iScreenHeight*2, Directions.None, boxAngle);
+			CreateSprite(strName, iPrefab, iScreenWidth*2, iScreenHeight*2, iTexX*2, iTexY*2, iScreenX*2, iScreenY*2, iZOrder, iScreenWidth*2, iScreenHeight*2, iDirection, boxAngle);
 		else if(main.isIpad)
-			CreateSprite(strName, iPrefab, iScreenWidth*2, iScreenHeight*2, iTexX*2, iTexY*2, iScreenX*2+32, iScreenY*2+64, iZOrder, iScreenWidth*2, iScreenHeight*2, Directions.None, boxAngle);
+			CreateSprite(strName, iPrefab, iScreenWidth*2, iScreenHeight*2, iTexX*2, iTexY*2, iScreenX*2+32, iScreenY*2+64, iZOrder, iScreenWidth*2, iScreenHeight*2, iDirection, boxAngle);
 	}
 	
 	public void CreateSprite(string strName, GameObject iPrefab, int iScreenWidth, int iScreenHeight, int iTexX, int iTexY, int iScreenX, int iScreenY, int iZOrder, Directions iDirection)

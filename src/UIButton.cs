@@ -28,6 +28,7 @@ public class UIButton
 	private Color				clrSave;
 	private bool				bCancelScale;
 	private bool				hidden = false;
+	private SpriteObject		soScaled;
 	
 	public UIButton()
 	{
@@ -108,12 +109,13 @@ public class UIButton
 	
 	/// <summary>
 	/// Grows the sprite by clickSize pixels and saves its colour before highlighting, so the
-	/// release handlers can restore the colour.
+	/// release handlers can restore that sprite through UnscaleButton.
 	/// </summary>
 	public void ScaleButton(SpriteObject so)
 	{
 		
 		bCancelScale = false;
+		soScaled = so;
 		if(ScaleClick)
 		{
 			so.sprMain.SetSizeXY(so.screenWidth + clickSize, so.screenHeight + clickSize);
@@ -137,6 +139,14 @@ public class UIButton
 			so.sprMain.SetSizeXY(so.screenWidth + (step * (float)i), so.screenHeight + (step * (float)i));
 			yield return new WaitForSeconds(0.01f);
 		}
+	}
+	
+	//undoes ScaleButton on the sprite it was given
+	void UnscaleButton()
+	{
+		if(ScaleClick)
+			soScaled.ResetSize();
+		soScaled.sprMain.SetColor(clrSave);
 	}
 
 	public virtual bool OnMouseMove(Vector3 xy)
@@ -166,12 +176,12 @@ public class UIButton
 			{
 				if(HasSelected)
 				{					
-					soSelected.sprMain.SetColor(clrSave);
+					UnscaleButton();
 					sm.HideSprite(soSelected.sprMain);
 					sm.ShowSprite(soNormal.sprMain);
 				}
 				else
-					soNormal.sprMain.SetColor(clrSave);
+					UnscaleButton();
 			}
 			
 			clickState = ClickState.none;
@@ -226,13 +236,13 @@ public class UIButton
 					if(HasSelected)
 					{
 						clickState = ClickState.selected;
-                        soSelected.sprMain.SetColor(clrSave);
+                        UnscaleButton();
 						sm.HideSprite(soSelected.sprMain); sm.ShowSprite(soNormal.sprMain);
 					}
 					else
 					{
 						clickState = ClickState.none;
-                        soNormal.sprMain.SetColor(clrSave);
+                        UnscaleButton();
 					}
 				
 				OnClicked(xy);
@@ -242,12 +252,12 @@ public class UIButton
 		{
 			if(HasSelected)
 			{					
-				soSelected.sprMain.SetColor(clrSave);
+				UnscaleButton();
 				sm.HideSprite(soSelected.sprMain);
 				sm.ShowSprite(soNormal.sprMain);
 			}
 			else
-				soNormal.sprMain.SetColor(clrSave);
+				UnscaleButton();
 		}
 		
 		clickState = ClickState.none;
@@ -279,9 +289,12 @@ public class UIButton
 	{
 		if(!hidden) return;
 		hidden = false;
-		sm.ShowSprite(soNormal.sprMain);
-		if(HasSelected)
+		// Brings back what Hide hid: the selected sprite only while it stands in for a hover or
+		// press.
+		if(HasSelected && soScaled == soSelected && (clickState == ClickState.over || clickState == ClickState.down))
 			sm.ShowSprite(soSelected.sprMain);
+		else
+			sm.ShowSprite(soNormal.sprMain);
 	}
 	
 	public virtual void OnClicked(Vector3 xy)

@@ -32,6 +32,20 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ATappedMovingPlatformCrumblesAndStopsBeingDriven()
+	{
+		GameScene scene = Play.ToLevel(13);
+		scene.Wait(1);
+		SpriteObject platform = scene.Piece(p => p.bMovingPlatform);
+		Assert.NotEqual(0, platform.trnMain.rigidbody.velocity.x);
+		scene.Tap(platform.sName, 0.3f);
+		Assert.Equal(1, scene.Main.moves);
+		Assert.InRange(platform.trnMain.rigidbody.velocity.x, -3, 3);
+		scene.Wait(0.5f);
+		Assert.DoesNotContain(platform, scene.Main.gameBoxes.ToArray());
+	}
+
+	[Fact]
 	public void AllRedsGoneStartsTheCountdownThenTheWinIsScoredAndSaved()
 	{
 		GameScene scene = Play.ToLevel(5);

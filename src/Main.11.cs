@@ -14,6 +14,8 @@ public partial class Main : MonoBehaviour
 		for (cbi = 0; cbi < gameBoxes.Count; ++cbi)
 		{
 			gbSprite = (SpriteObject)gameBoxes[cbi];
+			// Every check below reads the transform; a box without one has nothing to check.
+			if (gbSprite.trnMain == null) continue;
 			
 			// Single-screen bounds. Platforms and chain links get an extra 300 units of slack on
 			// every side before they are flagged for removal.
@@ -59,7 +61,7 @@ public partial class Main : MonoBehaviour
 				
 			}
 
-			if (isMultiScreenHoriz && gbSprite.trnMain != null)
+			if (isMultiScreenHoriz)
 			{
 				if (gbSprite.boxType == typeOfBox.eMetalPlatform || gbSprite.boxType == typeOfBox.eMetalPlatformB || 
 				    gbSprite.boxType == typeOfBox.eWoodPlatform || gbSprite.boxType == typeOfBox.eWoodPlatformB || 
@@ -101,7 +103,7 @@ public partial class Main : MonoBehaviour
 				
 			}
 
-			if (isMultiScreenVert && gbSprite.trnMain != null)
+			if (isMultiScreenVert)
 			{
 				if (gbSprite.boxType == typeOfBox.eMetalPlatform || gbSprite.boxType == typeOfBox.eMetalPlatformB || 
 				    gbSprite.boxType == typeOfBox.eWoodPlatform || gbSprite.boxType == typeOfBox.eWoodPlatformB || 
@@ -153,7 +155,7 @@ public partial class Main : MonoBehaviour
 			
 			// With a moving platform in the level, boxesMoving stays false from here, so the win
 			// clock never waits for settling.
-			if (containsMovingPlat == false && gbSprite.trnMain != null)
+			if (containsMovingPlat == false)
 			{
 				// Any speed of 15 or more on either axis counts as still moving. CheckEndLevel and
 				// StartClock read this flag to delay a win.

@@ -174,14 +174,12 @@ public class UIButton
 			// Leaving the button undoes the hover or press visuals and always clears the state.
 			if(clickState == ClickState.down || clickState == ClickState.over)
 			{
+				UnscaleButton();
 				if(HasSelected)
 				{					
-					UnscaleButton();
 					sm.HideSprite(soSelected.sprMain);
 					sm.ShowSprite(soNormal.sprMain);
 				}
-				else
-					UnscaleButton();
 			}
 			
 			clickState = ClickState.none;
@@ -250,14 +248,12 @@ public class UIButton
 		}
 		if(clickState == ClickState.down || clickState == ClickState.over)
 		{
+			UnscaleButton();
 			if(HasSelected)
 			{					
-				UnscaleButton();
 				sm.HideSprite(soSelected.sprMain);
 				sm.ShowSprite(soNormal.sprMain);
 			}
-			else
-				UnscaleButton();
 		}
 		
 		clickState = ClickState.none;

@@ -7,23 +7,23 @@ public partial class Main:MonoBehaviour
 	{		
 		// Position is captured once and used as the fixed bounce origin on levels that do not
 		// reposition the arrow.
-		Vector3 v3p = tutorialArrow.trnMain.position; 
-		Vector3 v3s = tutorialArrow.trnMain.localScale;
-		float tm = Time.time;
-		float pp1 = 20f;
-		float pp2 = 50f;
-		float wait = 3f;
+		Vector3 bounceOrigin = tutorialArrow.trnMain.position; 
+		float startedAt = Time.time;
+		float bounceSize = 20f;
+		float bounceSpeed = 50f;
+		float showDelay = 3f;
 		if (showHint == ShowHint.level_11) {
 			if (isIphone) {
-				pp1 /= 2f;
-				pp2 /= 2f;
+				bounceSize /= 2f;
+				bounceSpeed /= 2f;
 			}
 			while (tutorialArrow != null && tutorialArrow.trnMain != null && !soTutorialSprite1.bFlung) {
 				// Both axes use the same PingPong value, so the arrow bobs diagonally between 0
-				// and pp1 units from v3p. With pp1 20 and pp2 50, each leg takes 20/50 = 0.4 s.
+				// and bounceSize units from bounceOrigin. With bounceSize 20 and bounceSpeed 50,
+				// each leg takes 20/50 = 0.4 s.
 				// Halving both on iPhone gives 10 and 25, so the amplitude halves but the timing
 				// stays the same.
-				tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+				tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 				yield return new WaitForSeconds (0.03f);
 			}
 			if (tutorialArrow != null && tutorialArrow.trnMain != null) {
@@ -34,63 +34,63 @@ public partial class Main:MonoBehaviour
 			}
 		} else if (showHint == ShowHint.level_38) {
 			if (isIphone) {
-				pp1 /= 2f;
-				pp2 /= 2f;
+				bounceSize /= 2f;
+				bounceSpeed /= 2f;
 			}
 			if (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite1 != null && !soTutorialSprite1.bFlung) {
-				v3p = soTutorialSprite1.trnMain.position;
+				bounceOrigin = soTutorialSprite1.trnMain.position;
 				if (isIphone) {
 					// The iPhone offsets are roughly half the desktop ones, in line with the
 					// halved bounce size.
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 57f, v3p.y + 20f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 57f, bounceOrigin.y + 20f, tutorialArrow.trnMain.position.z);
 				} else {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 115f, v3p.y + 40f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 115f, bounceOrigin.y + 40f, tutorialArrow.trnMain.position.z);
 				}
 				// The bounce origin is moved to the arrow's offset spot rather than the sprite
 				// itself; otherwise the arrow would bob over the piece.
-				v3p = tutorialArrow.trnMain.position;
+				bounceOrigin = tutorialArrow.trnMain.position;
 			}
 			while (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite1 != null && !soTutorialSprite1.bFlung) {
-				tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+				tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 				yield return new WaitForSeconds (0.03f);
 			}
 			if (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite2 != null && !soTutorialSprite2.bFlung) {
-				v3p = soTutorialSprite2.trnMain.position;
+				bounceOrigin = soTutorialSprite2.trnMain.position;
 				if (isIphone) {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 57f, v3p.y + 20f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 57f, bounceOrigin.y + 20f, tutorialArrow.trnMain.position.z);
 				} else {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 115f, v3p.y + 40f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 115f, bounceOrigin.y + 40f, tutorialArrow.trnMain.position.z);
 				}
-				v3p = tutorialArrow.trnMain.position;
+				bounceOrigin = tutorialArrow.trnMain.position;
 			}
 			while (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite2 != null && !soTutorialSprite2.bFlung) {
-				tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+				tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 				yield return new WaitForSeconds (0.03f);
 			}
 			if (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite3 != null && !soTutorialSprite3.bFlung) {
-				v3p = soTutorialSprite3.trnMain.position;
+				bounceOrigin = soTutorialSprite3.trnMain.position;
 				if (isIphone) {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 57f, v3p.y + 20f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 57f, bounceOrigin.y + 20f, tutorialArrow.trnMain.position.z);
 				} else {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + 115f, v3p.y + 40f, tutorialArrow.trnMain.position.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 115f, bounceOrigin.y + 40f, tutorialArrow.trnMain.position.z);
 				}
-				v3p = tutorialArrow.trnMain.position;
+				bounceOrigin = tutorialArrow.trnMain.position;
 			}
 			while (tutorialArrow != null && tutorialArrow.trnMain != null && soTutorialSprite3 != null && !soTutorialSprite3.bFlung) {
-				tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+				tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 				yield return new WaitForSeconds (0.03f);
 			}
 			if (tutorialArrow != null && tutorialArrow.trnMain != null) {
 					tutorialArrow.Hide ();
 					tutorialArrow.bRemove = true;
 			}
-		} else if (showHint == default(ShowHint)) {
+		} else if (showHint == ShowHint.none) {
 			if (tutLevel == 1) {
 				while (tutorialArrow != null && tutorialArrow.trnMain != null) {
 					yield return new WaitForSeconds (0.2f);
 					// The arrow appears once 3 s have passed since the coroutine started. Polling
 					// every 0.2 s means it can show up to about 0.2 s late.
-					if (Time.time - tm > wait) {
+					if (Time.time - startedAt > showDelay) {
 							if (tutorialArrow != null && tutorialArrow.trnMain != null) {
 									tutorialArrow.Show ();
 							}
@@ -98,11 +98,11 @@ public partial class Main:MonoBehaviour
 					}
 				}
 				if (isIphone) {
-						pp1 /= 2f;
-						pp2 /= 2f;
+						bounceSize /= 2f;
+						bounceSpeed /= 2f;
 				}
 				while (tutorialArrow != null && tutorialArrow.trnMain != null && !soTutorialSprite1.bRemove) {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 					yield return new WaitForSeconds (0.03f);
 				}
 				if (tutorialArrow != null && tutorialArrow.trnMain != null) {
@@ -111,7 +111,7 @@ public partial class Main:MonoBehaviour
 			} else if (tutLevel == 2) {
 				while (tutorialArrow != null && tutorialArrow.trnMain != null) {
 					yield return new WaitForSeconds (0.2f);
-					if (Time.time - tm > wait) {
+					if (Time.time - startedAt > showDelay) {
 							if (tutorialArrow != null && tutorialArrow.trnMain != null) {
 									tutorialArrow.Show ();
 							}
@@ -119,12 +119,12 @@ public partial class Main:MonoBehaviour
 					}
 				}
 				if (isIphone) {
-						pp1 /= 2f;
-						pp2 /= 2f;
+						bounceSize /= 2f;
+						bounceSpeed /= 2f;
 				}
 				// The arrow keeps bouncing only while the count is exactly 6; any change hides it.
 				while (tutorialArrow != null && tutorialArrow.trnMain != null && redsLeft == 6) {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 					yield return new WaitForSeconds (0.03f);
 				}
 				if (tutorialArrow != null && tutorialArrow.trnMain != null) {
@@ -135,7 +135,7 @@ public partial class Main:MonoBehaviour
 				// showing the arrow, and the bounce loop below is skipped as well.
 				while (tutorialArrow != null && tutorialArrow.trnMain != null && !bGemReleased) {
 					yield return new WaitForSeconds (0.2f);
-					if (Time.time - tm > wait) {
+					if (Time.time - startedAt > showDelay) {
 							if (tutorialArrow != null && tutorialArrow.trnMain != null) {
 									tutorialArrow.Show ();
 							}
@@ -143,11 +143,11 @@ public partial class Main:MonoBehaviour
 					}
 				}
 				if (isIphone) {
-						pp1 /= 2f;
-						pp2 /= 2f;
+						bounceSize /= 2f;
+						bounceSpeed /= 2f;
 				}
 				while (tutorialArrow != null && tutorialArrow.trnMain != null && !bGemReleased) {
-					tutorialArrow.trnMain.position = new Vector3 (v3p.x + Mathf.PingPong (Time.time * pp2, pp1), v3p.y + Mathf.PingPong (Time.time * pp2, pp1), v3p.z);
+					tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.y + Mathf.PingPong (Time.time * bounceSpeed, bounceSize), bounceOrigin.z);
 					yield return new WaitForSeconds (0.03f);
 				}
 				if (tutorialArrow == null || tutorialArrow.trnMain == null || !bGemReleased)
@@ -163,13 +163,13 @@ public partial class Main:MonoBehaviour
 							soTutorialSprite1.trnMain.rigidbody.isKinematic = false;
 					}
 				} else {
-					v3p = soGemReleased.trnMain.position;
+					bounceOrigin = soGemReleased.trnMain.position;
 					if (isIphone) {
-						tutorialArrow.trnMain.position = new Vector3 (v3p.x + 67f, v3p.y + 25f, tutorialArrow.trnMain.position.z);
+						tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 67f, bounceOrigin.y + 25f, tutorialArrow.trnMain.position.z);
 					} else {
-						tutorialArrow.trnMain.position = new Vector3 (v3p.x + 135f, v3p.y + 50f, tutorialArrow.trnMain.position.z);
+						tutorialArrow.trnMain.position = new Vector3 (bounceOrigin.x + 135f, bounceOrigin.y + 50f, tutorialArrow.trnMain.position.z);
 					}
-					v3p = tutorialArrow.trnMain.position;
+					bounceOrigin = tutorialArrow.trnMain.position;
 					tutorialArrow.Show ();
 					// Freezing time stops physics until the gem is collected. WaitForSeconds runs
 					// on scaled time and would never finish here, so the wait loop below yields

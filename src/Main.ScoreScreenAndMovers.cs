@@ -286,15 +286,13 @@ public partial class Main : MonoBehaviour
 
 		float startNum = Mathf.RoundToInt(startnum);
 		float finishNum = Mathf.RoundToInt(finishnum);
-		int Speed = speed;
-		float Interval = interval;
 
 		// Both ends are rounded first, so the loop shows whole numbers from start to finish
 		// inclusive. From 0 to 3 with speed 1 it shows 0, 1, 2, 3, each after one interval. A
 		// start above the finish shows nothing before the final text.
-		for (float i = startNum; i <= finishNum; i += Speed)
+		for (float i = startNum; i <= finishNum; i += speed)
 		{
-			yield return new WaitForSeconds(Interval);
+			yield return new WaitForSeconds(interval);
 			if (countingUpScore == false)
 			{
 				break;
@@ -326,10 +324,7 @@ public partial class Main : MonoBehaviour
 		
 		containsMovingPlat = true;
 		
-		int oscillateDistance = OscillateDistance;
-		int movingSpeed = MovingSpeed;
-		SpriteObject movingPlatform = new SpriteObject();
-		movingPlatform = CreateBox("Moving Platform", MovingPlatformPrefab, MovingPlatform, MovingPlatformX, MovingPlatformY, SpriteObject.Directions.None);
+		SpriteObject movingPlatform = CreateBox("Moving Platform", MovingPlatformPrefab, MovingPlatform, MovingPlatformX, MovingPlatformY, SpriteObject.Directions.None);
 		// High mass and drag with no gravity make the platform move only under the large forces
 		// added below. Freezing rotation keeps it level.
 		movingPlatform.trnMain.rigidbody.mass = 100;
@@ -349,8 +344,8 @@ public partial class Main : MonoBehaviour
 		// they are offset by 32 and 64 pixels, the same offset used for the swinging rope.
 		int movingPlatformX = MovingPlatformX * gameScale;
 		int movingPlatformY = MovingPlatformY * gameScale;
-		oscillateDistance = OscillateDistance * gameScale;
-		movingSpeed = MovingSpeed * gameScale;
+		int oscillateDistance = OscillateDistance * gameScale;
+		int movingSpeed = MovingSpeed * gameScale;
 		if (isIpad == true)
 		{
 			movingPlatformX += 32;

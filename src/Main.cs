@@ -818,7 +818,7 @@ public partial class Main : MonoBehaviour {
 	/// </summary>
 	public void DoOrthographicCalc()
 	{
-		fScreenRatio = (float)Screen.width / (float)Screen.height;
+		fScreenRatio = (float)Screen.width / Screen.height;
 		Debug.Log("New Resolution: " + Screen.width + " x " + Screen.height + " Ratio: " + fScreenRatio);
 		if (fScreenRatio < 1.5f)
 		{
@@ -873,7 +873,7 @@ public partial class Main : MonoBehaviour {
 		{
 			if (res.width >= 960 && res.height >= 640)
 			{
-				ratio = (float)res.width / (float)res.height;
+				ratio = (float)res.width / res.height;
 				diff = Mathf.Abs(1.5f - ratio);
 				if (diff < bestDiff)
 				{

@@ -164,7 +164,7 @@ public class SpriteObject
 		}
 		
 		
-		trnMain = (Transform)Object.Instantiate(sPrefab.transform, new Vector3((float)iScreenX, (float)iScreenY, (float)zPosition), Quaternion.identity);
+		trnMain = (Transform)Object.Instantiate(sPrefab.transform, new Vector3(iScreenX, iScreenY, zPosition), Quaternion.identity);
 		trnMain.name = "so_trn_" + sName;
 		
 		switch(direction)
@@ -472,7 +472,7 @@ public class SpriteObject
 	//recalculate the uvdimensions and positions given pixel dimensions and pixel location on spritesheet
 	public void ChangeUVMap(int iwidth, int iheight, int leftPixelX, int topPixelY)
 	{
-		sprMain.lowerLeftUV = sm.PixelCoordToUVCoord(new Vector2((float)leftPixelX, (float)(topPixelY + iheight)));
+		sprMain.lowerLeftUV = sm.PixelCoordToUVCoord(new Vector2(leftPixelX, topPixelY + iheight));
 		sprMain.uvDimensions = sm.PixelSpaceToUVSpace(iwidth, iheight);
 		sprMain.SetSizeXY(iwidth, iheight);
 		screenWidth = iwidth;
@@ -484,7 +484,7 @@ public class SpriteObject
 	//flips the frame from BL to TR. Uses same dimensions for width and height. Use ChangeUVMap instead.
 	public void ChangeFrame(int x, int y)
 	{
-		sprMain.lowerLeftUV = sm.PixelCoordToUVCoord(new Vector2((float)x, (float)(y + screenHeight)));
+		sprMain.lowerLeftUV = sm.PixelCoordToUVCoord(new Vector2(x, y + screenHeight));
 	}
 	
 	public void Hide()

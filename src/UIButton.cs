@@ -129,14 +129,14 @@ public class UIButton
 	
 	IEnumerator ScaleButtonCR(SpriteObject so)
 	{
-		float step = (float)clickSize / 5.0f;
+		float step = clickSize / 5.0f;
 		for(int i = 0; i < 5; ++i)
 		{
 			if(soNormal == null)
 				break;
 			if(bCancelScale)
 				break;
-			so.sprMain.SetSizeXY(so.screenWidth + (step * (float)i), so.screenHeight + (step * (float)i));
+			so.sprMain.SetSizeXY(so.screenWidth + (step * i), so.screenHeight + (step * i));
 			yield return new WaitForSeconds(0.01f);
 		}
 	}

@@ -388,52 +388,52 @@ public partial class Main : MonoBehaviour {
     /// Plays a 7-frame disintegration by stepping the texture window down the atlas, then flags the
     /// box for BoxesCleanup.
     /// </summary>
-    private IEnumerator CreateDisintegration(SpriteObject soFling) {
-        if(soFling.noClick) { yield break; }
-        soFling.noClick = true;
+    private IEnumerator CreateDisintegration(SpriteObject soDisintegrate) {
+        if(soDisintegrate.noClick) { yield break; }
+        soDisintegrate.noClick = true;
         // The original UV rectangle is captured so every frame is offset from it rather than from
         // the previous frame.
-        int origHeightDisint = soFling.texHeight;
-        int origWidthDisint = soFling.texWidth;
-        int origXDisint = soFling.texX;
-        int origYDisint = soFling.texY;
+        int origHeightDisint = soDisintegrate.texHeight;
+        int origWidthDisint = soDisintegrate.texWidth;
+        int origXDisint = soDisintegrate.texX;
+        int origYDisint = soDisintegrate.texY;
         audioSource.PlayOneShot(disintegrate);
-        cdJoint = (ConfigurableJoint) soFling.trnMain.gameObject.GetComponent(typeof(ConfigurableJoint));
+        cdJoint = (ConfigurableJoint) soDisintegrate.trnMain.gameObject.GetComponent(typeof(ConfigurableJoint));
         Destroy(cdJoint);
-        soFling.trnMain.position = new Vector3(soFling.trnMain.position.x, soFling.trnMain.position.y, 70f);      
-        soFling.trnMain.rigidbody.isKinematic = false;     
+        soDisintegrate.trnMain.position = new Vector3(soDisintegrate.trnMain.position.x, soDisintegrate.trnMain.position.y, 70f);      
+        soDisintegrate.trnMain.rigidbody.isKinematic = false;     
         int cdi = 0;
         while(cdi <= 6) {
             // Frame cdi shifts texY by 34·gameScale·cdi. At gameScale 1, the last frame is 204
             // pixels below the first.
-            if(!soFling.bRemove) { soFling.ChangeUVMap(origWidthDisint, origHeightDisint, origXDisint, origYDisint+((34*gameScale)*cdi)); }
+            if(!soDisintegrate.bRemove) { soDisintegrate.ChangeUVMap(origWidthDisint, origHeightDisint, origXDisint, origYDisint+((34*gameScale)*cdi)); }
             yield return new WaitForSeconds(0.06f);
-            if(soFling != null && soFling.trnMain != null) { soFling.trnMain.Translate(0, -3, 0); }
+            if(soDisintegrate != null && soDisintegrate.trnMain != null) { soDisintegrate.trnMain.Translate(0, -3, 0); }
             cdi++;
         }
         // bRemove hands the box to BoxesCleanup, which updates the counters and destroys it.
-        if(soFling != null && soFling.trnMain != null) { soFling.bRemove = true; }
+        if(soDisintegrate != null && soDisintegrate.trnMain != null) { soDisintegrate.bRemove = true; }
     }
 
     /// <summary>
     /// Shows a brief wiggle by hiding the box and animating an enlarged copy for about 0.15 s.
     /// bWiggling allows only one wiggle at a time.
     /// </summary>
-    private IEnumerator CreateWiggle(SpriteObject soFling) {
+    private IEnumerator CreateWiggle(SpriteObject soWiggle) {
         if(!bWiggling) {
             bWiggling = true;
-            if(soFling.bRed) { audioSource.PlayOneShot(mummy); }
-            else if(!soFling.bRed) { audioSource.PlayOneShot(treasure); }
+            if(soWiggle.bRed) { audioSource.PlayOneShot(mummy); }
+            else if(!soWiggle.bRed) { audioSource.PlayOneShot(treasure); }
             if(!levelEnded) {
                 cwWiggle = new SpriteObject();
                 cwWiggle.Init(this, smGameObjects);
-                soFling.Hide();
+                soWiggle.Hide();
                 // The copy is drawn one z-order above the original, using the same texture
                 // rectangle.
-                cwWiggle.CreateSprite(soFling.sName + " wiggle", emptyObjectPrefab, soFling.texWidth, soFling.texHeight, soFling.texX, soFling.texY, (int) soFling.trnMain.position.x, (int) soFling.trnMain.position.y, soFling.zorder+1, SpriteObject.Directions.None);
-                cwWiggle.Rotate(soFling.trnMain.rotation.eulerAngles.z, false);
-                cwWiggle.trnMain.rigidbody.AddRelativeForce(soFling.trnMain.rigidbody.velocity*10000);
-                cwWiggle.trnMain.position = soFling.trnMain.position;
+                cwWiggle.CreateSprite(soWiggle.sName + " wiggle", emptyObjectPrefab, soWiggle.texWidth, soWiggle.texHeight, soWiggle.texX, soWiggle.texY, (int) soWiggle.trnMain.position.x, (int) soWiggle.trnMain.position.y, soWiggle.zorder+1, SpriteObject.Directions.None);
+                cwWiggle.Rotate(soWiggle.trnMain.rotation.eulerAngles.z, false);
+                cwWiggle.trnMain.rigidbody.AddRelativeForce(soWiggle.trnMain.rigidbody.velocity*10000);
+                cwWiggle.trnMain.position = soWiggle.trnMain.position;
                 cwWiggle.SetSize(1.05f);
                 // The rotations are +5, then -10, then +5, so the copy ends at its starting angle.
                 // Its position follows the original each step in case it moves.
@@ -441,16 +441,16 @@ public partial class Main : MonoBehaviour {
             }
             else { bWiggling = false; yield break; }
             yield return new WaitForSeconds(0.05f);
-            if(soFling != null && soFling.trnMain != null) { cwWiggle.trnMain.position = soFling.trnMain.position; cwWiggle.trnMain.Rotate(0, 0, -10); }
+            if(soWiggle != null && soWiggle.trnMain != null) { cwWiggle.trnMain.position = soWiggle.trnMain.position; cwWiggle.trnMain.Rotate(0, 0, -10); }
             yield return new WaitForSeconds(0.05f);
-            if(soFling != null && soFling.trnMain != null) { cwWiggle.trnMain.position = soFling.trnMain.position; cwWiggle.trnMain.Rotate(0, 0, 5); }
+            if(soWiggle != null && soWiggle.trnMain != null) { cwWiggle.trnMain.position = soWiggle.trnMain.position; cwWiggle.trnMain.Rotate(0, 0, 5); }
             yield return new WaitForSeconds(0.05f);
-            if(soFling != null && soFling.trnMain != null) { cwWiggle.trnMain.position = soFling.trnMain.position; cwWiggle.DestroySprite(); } else { cwWiggle.DestroySprite(); }
+            if(soWiggle != null && soWiggle.trnMain != null) { cwWiggle.trnMain.position = soWiggle.trnMain.position; cwWiggle.DestroySprite(); } else { cwWiggle.DestroySprite(); }
             // If the level ended during the wiggle, the original stays hidden. bWiggling is still
             // cleared so later wiggles can run.
             if(levelEnded) { bWiggling = false; yield break; }
-            if(soFling != null) {
-                soFling.Show();
+            if(soWiggle != null) {
+                soWiggle.Show();
             }
             bWiggling = false;
         }

@@ -479,8 +479,8 @@ public partial class Main : MonoBehaviour {
 		if(GUILayout.Button("X",new GUILayoutOption[]{GUILayout.Width(30)})) bShowAchievement=false; 
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea(); 
-		// The banner closes on its own once Time.time passes bShowAchievementEnd.
-		if(Time.time>bShowAchievementEnd)bShowAchievement=false;
+		// The banner closes on its own once Time.time passes fShowAchievementEnd.
+		if(Time.time>fShowAchievementEnd)bShowAchievement=false;
 	}
 	
 	void OnGUIOptions() {

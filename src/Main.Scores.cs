@@ -366,7 +366,7 @@ public partial class Main : MonoBehaviour {
 		if(playMode == PlayMode.Desktop){
 			PlaySoundWithStop(gemCatch);
 			bShowAchievement = true;
-			bShowAchievementEnd = Time.time + 6;
+			fShowAchievementEnd = Time.time + 6;
 			fYAchievement = -60;
 			guiAchievementDescription = AchievementString(long.Parse(achieveID));
 		}

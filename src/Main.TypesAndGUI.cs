@@ -55,21 +55,21 @@ public partial class Main : MonoBehaviour
 	{
 		if( sGUIToolTip != string.Empty && playMode == PlayMode.Desktop )
 		{
-			Vector3 mP = Input.mousePosition;
-			Vector3 m = ScaleMouseCoords( mP );	
+			Vector3 mousePos = Input.mousePosition;
+			Vector3 scaledMouse = ScaleMouseCoords( mousePos );	
 			
 			GUI.skin = Resources.Load("GUISkin") as GUISkin;		
 			GUI.contentColor = new Color( 253/255.0f, 241/255.0f, 157/255.0f );
 			
 			// Input.mousePosition has its origin at the bottom left and GUI at the top left, so y
 			// is flipped. The box sits 35 above the cursor and 5 to its right.
-			wRect = new Rect(mP.x + 5, Screen.height - mP.y - 35, 120, 30);
-			// The test uses scaled coordinates (m). Past x 850 the box moves to the left of the
+			wRect = new Rect(mousePos.x + 5, Screen.height - mousePos.y - 35, 120, 30);
+			// The test uses the scaled coordinates. Past x 850 the box moves to the left of the
 			// cursor: +5 becomes -125.
-			if( m.x > 850 ) wRect = new Rect(wRect.x - 130, wRect.y, wRect.width, wRect.height);
+			if( scaledMouse.x > 850 ) wRect = new Rect(wRect.x - 130, wRect.y, wRect.width, wRect.height);
 			// Within 100 of the top of the 640-high scaled space, the box moves below the cursor:
 			// -35 + 55 = +20.
-			if( 640 - m.y < 100 ) wRect = new Rect(wRect.x, wRect.y + 55, wRect.width, wRect.height);
+			if( 640 - scaledMouse.y < 100 ) wRect = new Rect(wRect.x, wRect.y + 55, wRect.width, wRect.height);
 			GUI.Box( wRect, sGUIToolTip );
 		}		
 
@@ -242,14 +242,14 @@ public partial class Main : MonoBehaviour
 	{
 		// Clear player prefs
 		// Crystal - force crystal splash on new game because we cannot change values
-		bool PrevCrystalSplash = CrystalDisplaySplash( true );
+		bool bPrevCrystalSplash = CrystalDisplaySplash( true );
 		// DeleteAll also wipes CrystalSplashScreen, which is why the previous splash state is read
 		// first.
 		PlayerPrefs.DeleteAll();
 		// GamePlayed marks that a save exists. The menu checks it to decide between starting at
 		// once and confirming.
 		PlayerPrefs.SetInt( "GamePlayed", 1 );
-		if( PrevCrystalSplash )
+		if( bPrevCrystalSplash )
 		{
 			CrystalDisplaySplash(false);
 		} 

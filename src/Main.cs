@@ -621,7 +621,7 @@ public partial class Main : MonoBehaviour {
 	
 	bool bShowAchievement= false;
 	string guiAchievementDescription ;
-	float bShowAchievementEnd;
+	float fShowAchievementEnd;
 	float fYAchievement = 0.0f;
 	
 	public string sGUIToolTip;

@@ -91,36 +91,36 @@ public partial class Main : MonoBehaviour {
 			
 			// Captures the base UV rect. Every face frame is this rect moved down by a multiple of
 			// 54*gameScale.
-			origHeight = sfSprite.texWidth;
-			origWidth = sfSprite.texHeight;
+			origWidth = sfSprite.texWidth;
+			origHeight = sfSprite.texHeight;
 			origX = sfSprite.texX;
 			origY = sfSprite.texY;
 		
 			if( sfSprite.bBox){
 				// Resets to the base frame first, so a frame left over from the last pass is
 				// cleared.
-				sfSprite.ChangeUVMap(origHeight,origWidth,origX,origY);
+				sfSprite.ChangeUVMap(origWidth,origHeight,origX,origY);
 			
   				switch( sfSprite.direction){
  					case SpriteObject.Directions.Down:
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=30 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=335 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=30 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=335 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,origY); 
- 						if( sfSprite.trnMain.rigidbody.velocity.y<UnityEngine.Random.Range(-110,-150) ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=30 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=335 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=30 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=335 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,origY); 
+ 						if( sfSprite.trnMain.rigidbody.velocity.y<UnityEngine.Random.Range(-110,-150) ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
 					break;
 					case SpriteObject.Directions.Up:
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=210 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=155 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=210 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=155 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,origY); 
- 						if( sfSprite.trnMain.rigidbody.velocity.y>=UnityEngine.Random.Range(110,150) ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=210 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=155 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=210 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=155 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,origY); 
+ 						if( sfSprite.trnMain.rigidbody.velocity.y>=UnityEngine.Random.Range(110,150) ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
 					break;
 					case SpriteObject.Directions.Right:
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=120 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=60 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=120 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=60 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,origY); 
- 						if( sfSprite.trnMain.rigidbody.velocity.x>=UnityEngine.Random.Range(110,150) ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=120 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=60 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=120 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=60 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,origY); 
+ 						if( sfSprite.trnMain.rigidbody.velocity.x>=UnityEngine.Random.Range(110,150) ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
 					break;
  					case SpriteObject.Directions.Left:
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=300 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=245 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
- 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=300 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=245 ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,origY); 
- 						if( sfSprite.trnMain.rigidbody.velocity.x<=UnityEngine.Random.Range(-110,-150) ) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=300 || Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=245 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
+ 						if( Mathf.Abs(sfSprite.trnMain.eulerAngles.z)<=300 && Mathf.Abs(sfSprite.trnMain.eulerAngles.z)>=245 ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,origY); 
+ 						if( sfSprite.trnMain.rigidbody.velocity.x<=UnityEngine.Random.Range(-110,-150) ) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale))); 
 					break;
 				}
   			}
@@ -130,19 +130,19 @@ public partial class Main : MonoBehaviour {
 			blink = UnityEngine.Random.RandomRange(0,40); 
 			if( blink==3){
 				// Boxes show the frame two rows down, at 108*gameScale.
-				if(sfSprite.bBox) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(108*gameScale))); 
+				if(sfSprite.bBox) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(108*gameScale))); 
 				if(sfSprite.bBall){
 					// Balls step through four frames 0.07 s apart, at offsets 54, 108, 162 and 216
 					// times gameScale.
-					sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(54*gameScale)));
+					sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(54*gameScale)));
 					yield return new WaitForSeconds(0.07f); 
 					// The piece can be destroyed while waiting, so it is checked again before each
 					// frame change.
-					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(108*gameScale)));
+					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(108*gameScale)));
 					yield return new WaitForSeconds(0.07f);  
-					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(162*gameScale)));
+					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(162*gameScale)));
 					yield return new WaitForSeconds(0.07f);  
-					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origHeight,origWidth,origX,( origY+(216*gameScale)));
+					if(sfSprite!=null) if(sfSprite.trnMain!=null) sfSprite.ChangeUVMap(origWidth,origHeight,origX,( origY+(216*gameScale)));
 				}
 			}
  

@@ -3,9 +3,9 @@ using System.Collections;
 
 public partial class Main : MonoBehaviour
 {
-	public IEnumerator DrawScore(float iScore, int iMoves, int iPar, float iTime, int iGemsCollected, int iGems)
+	public IEnumerator DrawScore(float fScore, int iMoves, int iPar, float fTime, int iGemsCollected, int iGems)
 	{
-		scoreToDraw = iScore.ToString();
+		scoreToDraw = fScore.ToString();
 		movesToDraw = iMoves.ToString();
 		parMovesToDraw = iPar.ToString();
 		gemsToDraw = iGems.ToString();
@@ -13,19 +13,19 @@ public partial class Main : MonoBehaviour
 		// Times up to 59 s keep minutes at "0". Longer times split into whole minutes and rounded
 		// seconds. For 125 s, timeToDraw2 is "2" and timeToDraw1 is "5", which is later padded to
 		// "05".
-		if (iTime <= 59)
+		if (fTime <= 59)
 		{
-			timeToDraw1 = Mathf.RoundToInt(iTime).ToString();
+			timeToDraw1 = Mathf.RoundToInt(fTime).ToString();
 			timeToDraw2 = "0";
 		}
 		else
 		{
-			timeToDraw2 = Mathf.Floor(iTime / 60).ToString();
-			timeToDraw1 = Mathf.RoundToInt(iTime - (60 * Mathf.Floor(iTime / 60))).ToString();
+			timeToDraw2 = Mathf.Floor(fTime / 60).ToString();
+			timeToDraw1 = Mathf.RoundToInt(fTime - (60 * Mathf.Floor(fTime / 60))).ToString();
 		}
 		// This pads single-digit seconds with a leading zero, so 65 s shows as "05". It tests the
 		// rounded remainder rather than the string, so it works for both branches.
-		if (Mathf.RoundToInt(iTime - (60 * Mathf.Floor(iTime / 60))) <= 9)
+		if (Mathf.RoundToInt(fTime - (60 * Mathf.Floor(fTime / 60))) <= 9)
 		{
 			timeToDraw1 = "0" + timeToDraw1;
 		}

@@ -450,7 +450,7 @@ public partial class Main : MonoBehaviour {
 	/// l holds the level value captured at the start, and all level keys use it. The chapter checks
 	/// still read level.
 	/// </summary>
-	public void SaveScore(float iScore, int iMoves, int iPar, float iTime, int iGemsCollected, int iGems){
+	public void SaveScore(float fScore, int iMoves, int iPar, float fTime, int iGemsCollected, int iGems){
 		int l = level;
 		// The running gem total grows only when the level played equals highestLevel. Replaying an
 		// older level does not add its gems again.
@@ -463,7 +463,7 @@ public partial class Main : MonoBehaviour {
 		// This block runs when the new score ties or beats the saved best. It also runs when no
 		// score is saved yet, since GetInt returns 0 for a missing key. Scores are compared
 		// truncated but stored rounded: with 99.6 the check uses 99 and the save writes 100.
-		if((PlayerPrefs.GetInt("levelScore" + l) <= (int)iScore) || (PlayerPrefs.GetInt("levelScore" + l) == 0)){
+		if((PlayerPrefs.GetInt("levelScore" + l) <= (int)fScore) || (PlayerPrefs.GetInt("levelScore" + l) == 0)){
 			
 			PlayerPrefs.SetInt("totalScore",PlayerPrefs.GetInt("totalScore") - PlayerPrefs.GetInt("levelScore" + l));
 			// The chapter bands are levels 1-20, 21-40 and 41-60. A level outside 1..60 changes
@@ -478,7 +478,7 @@ public partial class Main : MonoBehaviour {
 				PlayerPrefs.SetInt("chapter3score",PlayerPrefs.GetInt("chapter3score") - PlayerPrefs.GetInt("levelScore" + l));
 			}
 			
-			PlayerPrefs.SetInt("levelScore" + l, Mathf.RoundToInt(iScore));
+			PlayerPrefs.SetInt("levelScore" + l, Mathf.RoundToInt(fScore));
 			
 			PlayerPrefs.SetInt("totalScore",PlayerPrefs.GetInt("totalScore") + PlayerPrefs.GetInt("levelScore" + l));
 			if(level>=1 && level<=20){
@@ -513,7 +513,7 @@ public partial class Main : MonoBehaviour {
 			}
 		}
 	
-		if(iTime <=30){
+		if(fTime <=30){
 			if(PlayerPrefs.GetInt("levelTimeMet" + l) == 0){
 				PlayerPrefs.SetInt("levelTimeMet" + l, 1);
 			}
@@ -567,16 +567,16 @@ public partial class Main : MonoBehaviour {
 			PostAchievement("936139937", "Gem Hoarder - Discover and Collect Every Gem");
 		}
 		
-		if(iTime >=45){
+		if(fTime >=45){
 			PostAchievement("1078761720", "Patience is a Virtue - Take 45 Seconds to Beat a Level");
 		}
 		
 		// Levels 1 and 2 are left out of the speed achievements.
-		if(iTime < 10 && level >= 3){
+		if(fTime < 10 && level >= 3){
 			PostAchievement("936156416", "Speed King - Beat A Level in Under 10 Seconds");
 		}
 		
-		if(iTime < 5 && level >= 3){
+		if(fTime < 5 && level >= 3){
 			PostAchievement("936141498", "Speed Demon - Beat A Level in Under 5 Seconds");
 		}
 		

@@ -369,18 +369,18 @@ public partial class Main : MonoBehaviour {
         string strPath = null;
 
         //Device path
-        FileInfo fiPersistentDataPath = new FileInfo(Application.dataPath);
+        FileInfo fiDataPath = new FileInfo(Application.dataPath);
 
         if (Application.isEditor)
         {
-            strPath = fiPersistentDataPath.DirectoryName + "/Windows Binary/branding/splash" + i + ".jpg";
+            strPath = fiDataPath.DirectoryName + "/Windows Binary/branding/splash" + i + ".jpg";
         }
         else
         {
             if (Application.platform == RuntimePlatform.OSXPlayer)
                 strPath = Application.dataPath + "/branding/splash" + i + ".jpg";
             else
-                strPath = fiPersistentDataPath.DirectoryName + "/branding/splash" + i + ".jpg";
+                strPath = fiDataPath.DirectoryName + "/branding/splash" + i + ".jpg";
 
         }
         
@@ -394,14 +394,14 @@ public partial class Main : MonoBehaviour {
         
         if (Application.isEditor)
         {
-            strPath = fiPersistentDataPath.DirectoryName + "/Windows Binary/branding/splash" + i + ".png";
+            strPath = fiDataPath.DirectoryName + "/Windows Binary/branding/splash" + i + ".png";
         }
         else
         {
             if (Application.platform == RuntimePlatform.OSXPlayer)
                 strPath = Application.dataPath + "/branding/splash" + i + ".png";
             else 
-                strPath = fiPersistentDataPath.DirectoryName + "/branding/splash" + i + ".png";
+                strPath = fiDataPath.DirectoryName + "/branding/splash" + i + ".png";
             
         }
     

@@ -2283,12 +2283,12 @@ public partial class Main : MonoBehaviour
             CreateBox("woodPlatform", woodPlatformSPrefab, typeOfBox.eWoodPlatformS, 80, 50, SpriteObject.Directions.None, 0, false);
             CreateBox("woodPlatform", woodPlatformSPrefab, typeOfBox.eWoodPlatformS, 240, -10, SpriteObject.Directions.None, 0, false);
 
-            // sprite37 is changed right after creation: mass 5 and a steady downward force of 1000
+            // This red box is changed right after creation: mass 5 and a steady downward force of 1000
             // times gameScale. The force scales with resolution so the pull stays the same. This
             // assumes the rigidbody has a ConstantForce component attached.
-            sprite37 = CreateBox("redbox", redBoxPrefab, typeOfBox.eRedBox, 80, 90, SpriteObject.Directions.Down,0,false);
-            sprite37.trnMain.rigidbody.mass = 5;
-            sprite37.trnMain.rigidbody.constantForce.force = new Vector3(0,-1000*gameScale,0);
+            heavyRedBox = CreateBox("redbox", redBoxPrefab, typeOfBox.eRedBox, 80, 90, SpriteObject.Directions.Down,0,false);
+            heavyRedBox.trnMain.rigidbody.mass = 5;
+            heavyRedBox.trnMain.rigidbody.constantForce.force = new Vector3(0,-1000*gameScale,0);
            
             CreateBox("woodPlatform", woodPlatformSPrefab, typeOfBox.eWoodPlatformS, 160, 150, SpriteObject.Directions.None, 0, false);
             CreateBox("orangebox", orangeBoxPrefab, typeOfBox.eLightRedBox, 160, 190, SpriteObject.Directions.Down);

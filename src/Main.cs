@@ -435,7 +435,7 @@ public partial class Main : MonoBehaviour {
 	
 	Vector3 cameraOffSet = new Vector3(0, 0, 0);
 	
-	SpriteObject sprite37;
+	SpriteObject heavyRedBox;
 	
 	public SpriteObject cursor;
 	
